@@ -49,8 +49,7 @@ public class MainControl : MonoBehaviour
     }
     /// <summary>
     /// Drops the three cups in one after another, 0.25 seconds apart, then waits 0.35 seconds for
-    /// the last one to settle. Nothing in this class starts it, so the scene change depends on some
-    /// other caller.
+    /// the last one to settle. BallAnimControl.PlayAnim starts it, and the scene change waits on it.
     /// </summary>
     public IEnumerator CupInAnim(float WaitTime)
     {
