@@ -80,8 +80,10 @@ namespace UnityEngine
                     Routine_List.Remove(Item);
                 }
             }
-            SceneManager.EndFrame();
-            Routine_List.RemoveAll(Item => !GameObject.All.Contains(Item.Owner.gameObject));
+            if (SceneManager.EndFrame())
+            {
+                Routine_List.RemoveAll(Item => !GameObject.All.Contains(Item.Owner.gameObject));
+            }
         }
 
         /// <summary>
@@ -240,16 +242,17 @@ namespace UnityEngine.SceneManagement
         }
 
         // Runs at the end of a frame: all but the kept objects go, then the next scene is built.
-        internal static void EndFrame()
+        internal static bool EndFrame()
         {
             if (Pending < 0)
             {
-                return;
+                return false;
             }
             GameObject.All.RemoveAll(Obj => !Obj.IsKept);
             ActiveIndex = Pending;
             Pending = -1;
             Builders[ActiveIndex]();
+            return true;
         }
     }
 }

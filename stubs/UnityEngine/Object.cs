@@ -13,7 +13,7 @@ namespace UnityEngine
         // Like Unity's, this sees only objects active in the hierarchy, disabled behaviours included.
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject Obj in GameObject.All.ToList())
+            foreach (GameObject Obj in GameObject.All)
             {
                 T Found = Obj.activeInHierarchy ? Obj.GetComponent<T>() : null;
                 if (Found != null)
