@@ -58,6 +58,7 @@ public class LogoControl : MonoBehaviour
                     // Resetting MaskTimer restarts the lerp in the other direction and also pauses
                     // the hold timer until it reaches 1 again.
                     MaskTimer = 0;
+                    Timer = 0;
                 }
                 else
                 {

@@ -36,7 +36,8 @@ public class SpriteSheet : MonoBehaviour
 
 
         // A new sprite is built every frame from the Value fields, so a rect can be adjusted live
-        // in the Inspector. The rect must lie inside TargetImage.
+        // in the Inspector; the last frame's is destroyed. The rect must lie inside TargetImage.
+        Destroy(testSprite);
         testSprite = Sprite.Create(TargetImage, new Rect(Value1, Value2, Value3, Value4), new Vector2(0, 0));
         this.gameObject.GetComponent<SpriteRenderer>().sprite = testSprite;
     }

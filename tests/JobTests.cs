@@ -182,6 +182,9 @@ public class JobTests
         Sprite Shown = Sheet.GetComponent<SpriteRenderer>().sprite;
         Assert.Equal(new Rect(0, 0, 128, 160), Shown.rect);
         Assert.Same(Sheet.TargetImage, Shown.texture);
+        Engine.Frame();
+        Assert.True(Shown.IsDestroyed);
+        Assert.False(Sheet.GetComponent<SpriteRenderer>().sprite.IsDestroyed);
     }
 
     [Fact]

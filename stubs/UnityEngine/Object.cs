@@ -9,6 +9,8 @@ namespace UnityEngine
     public class Object
     {
         public string name;
+        // Set by Destroy; in Unity a destroyed object then compares equal to null.
+        public bool IsDestroyed;
 
         // Like Unity's, this sees only objects active in the hierarchy, disabled behaviours included.
         public static T FindObjectOfType<T>() where T : Object
@@ -22,6 +24,15 @@ namespace UnityEngine
                 }
             }
             return null;
+        }
+
+        // Like Unity's, a null target is passed over.
+        public static void Destroy(Object _Target)
+        {
+            if (_Target != null)
+            {
+                _Target.IsDestroyed = true;
+            }
         }
 
         public static void DontDestroyOnLoad(Object _Target)
