@@ -44,7 +44,7 @@ public class CupControl : MonoBehaviour
         // Slot index and target start equal, so the first shuffle begins from each cup's own slot.
         for (int i = 0; i < CupMove_Data.Length; i++)
         {
-            CupMove_Data[i].CurrnetIndex = i;
+            CupMove_Data[i].CurrentIndex = i;
             CupMove_Data[i].TargetIndex = i;
         }
 
@@ -96,7 +96,7 @@ public class CupControl : MonoBehaviour
                 {
                     // SelectIndex is a slot, not a cup, so the cup now standing in that slot is
                     // looked up.
-                    if (CupMove_Data[i].CurrnetIndex == SelectIndex)
+                    if (CupMove_Data[i].CurrentIndex == SelectIndex)
                     {
                         // Only one cup ever holds the Ball reference, so a non-null value means a
                         // hit.
@@ -129,7 +129,7 @@ public class CupControl : MonoBehaviour
             for (int i = 0; i < CupMove_Data.Length; i++)
             {
                 // Timer runs from 0 to 1 at Speed per second, so one swap takes 1/Speed seconds.
-                CupMove_Data[i].CupObj.transform.position = Vector3.Lerp(new Vector3(PosArr[CupMove_Data[i].CurrnetIndex], CupMove_Data[i].CupObj.transform.position.y, CupMove_Data[i].CupObj.transform.position.z), new Vector3(PosArr[CupMove_Data[i].TargetIndex], CupMove_Data[i].CupObj.transform.position.y, CupMove_Data[i].CupObj.transform.position.z), Timer);
+                CupMove_Data[i].CupObj.transform.position = Vector3.Lerp(new Vector3(PosArr[CupMove_Data[i].CurrentIndex], CupMove_Data[i].CupObj.transform.position.y, CupMove_Data[i].CupObj.transform.position.z), new Vector3(PosArr[CupMove_Data[i].TargetIndex], CupMove_Data[i].CupObj.transform.position.y, CupMove_Data[i].CupObj.transform.position.z), Timer);
 
             }
             if (Timer >= 1)
@@ -137,7 +137,7 @@ public class CupControl : MonoBehaviour
                 for (int i = 0; i < CupMove_Data.Length; i++)
                 {
                     // Each cup's current slot is committed before the next shuffle reads it.
-                    CupMove_Data[i].CurrnetIndex = CupMove_Data[i].TargetIndex;
+                    CupMove_Data[i].CurrentIndex = CupMove_Data[i].TargetIndex;
                 }
                 // Num counts the swaps left in this round; at zero the buttons come back for a
                 // pick.
@@ -227,7 +227,7 @@ public class CupControl : MonoBehaviour
             int t = UnityEngine.Random.Range(0, tempIndex.Count);
             // The old target becomes the start, because a swap's endpoint is where the next swap
             // begins.
-            CupMove_Data[i].CurrnetIndex = CupMove_Data[i].TargetIndex;
+            CupMove_Data[i].CurrentIndex = CupMove_Data[i].TargetIndex;
             CupMove_Data[i].TargetIndex = tempIndex[t];
             tempIndex.RemoveAt(t);
 
@@ -245,7 +245,7 @@ public class CupControl : MonoBehaviour
     {
 
         public GameObject CupObj;
-        public int CurrnetIndex;
+        public int CurrentIndex;
         public int TargetIndex;
         public GameObject Ball;
     }

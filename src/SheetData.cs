@@ -1,5 +1,5 @@
 /// <summary>
-/// Field names match the keys of the sheet JSON so LitJson can map them, typos included. Renaming a
+/// Field names match the keys of the sheet JSON so LitJson can map them. Renaming a
 /// field breaks the mapping.
 /// </summary>
 [System.Serializable]
@@ -9,11 +9,11 @@ public class SheetData
     public Frame frame;
     public bool rotated;
     public bool trimmed;
-    public SpriteSoureceSize spriteSourceSize;
+    public SpriteSourceSize spriteSourceSize;
     public SourceSize sourceSize;
 }
 [System.Serializable]
-public class SpriteSoureceSize
+public class SpriteSourceSize
 {
     public int x;
     public int y;

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class TitleAnimControl : MonoBehaviour
 {
-    private Animator TilteAnim;
+    private Animator TitleAnim;
     void Start()
     {
-        TilteAnim = GetComponent<Animator>();
+        TitleAnim = GetComponent<Animator>();
     }
     void Update()
     {
@@ -15,6 +15,6 @@ public class TitleAnimControl : MonoBehaviour
     /// </summary>
     public void OutAnim()
     {
-        TilteAnim.SetTrigger("Out");
+        TitleAnim.SetTrigger("Out");
     }
 }

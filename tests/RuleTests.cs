@@ -86,7 +86,7 @@ public class RuleTests
         Assert.Equal(5, Shuffles);
         foreach (CupControl.CupMoveData Cup in Cups.CupMove_Data)
         {
-            Assert.Equal(Cups.PosArr[Cup.CurrnetIndex], Cup.CupObj.transform.position.x);
+            Assert.Equal(Cups.PosArr[Cup.CurrentIndex], Cup.CupObj.transform.position.x);
         }
     }
 
