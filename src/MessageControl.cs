@@ -24,10 +24,10 @@ public class MessageControl : MonoBehaviour
     /// Tier and index are not checked. The index must fall within the chosen array, and an unknown
     /// tier returns an empty string.
     /// </summary>
-    public string Good_Message(int _Level, int _Index)
+    public string Good_Message(int _Tier, int _Index)
     {
         string msg = string.Empty;
-        switch (_Level)
+        switch (_Tier)
         {
             case 0:
                 {
@@ -53,10 +53,10 @@ public class MessageControl : MonoBehaviour
         return msg;
     }
 
-    public string Fail_Message(int _Level, int _Index)
+    public string Fail_Message(int _Tier, int _Index)
     {
         string msg = string.Empty;
-        switch (_Level)
+        switch (_Tier)
         {
             case 0:
                 {
@@ -84,12 +84,12 @@ public class MessageControl : MonoBehaviour
 
     public void SetGoodMessage(int _Level)
     {
-        int Level = _Level / 4;
+        int Tier = _Level / 4;
         // Level 16 and above all use the last tier. For example, level 9 gives 9 / 4 = 2, the
         // third array.
-        Level = Level > 3 ? 3 : Level;
+        Tier = Tier > 3 ? 3 : Tier;
         int ArrayNum = 0;
-        switch (Level)
+        switch (Tier)
         {
             case 0:
                 {
@@ -115,7 +115,7 @@ public class MessageControl : MonoBehaviour
         // The int version of Random.Range excludes the maximum, so the index is always within the
         // array.
         int RandomValue = UnityEngine.Random.Range(0, ArrayNum);
-        Message_txt.text = Good_Message(Level, RandomValue);
+        Message_txt.text = Good_Message(Tier, RandomValue);
 
     }
 
@@ -124,9 +124,9 @@ public class MessageControl : MonoBehaviour
     public void SetBadMessage(int _Level)
     {
         // A failure picks its tier at random and ignores _Level, unlike success.
-        int Level = UnityEngine.Random.Range(0, 4);
+        int Tier = UnityEngine.Random.Range(0, 4);
         int ArrayNum = 0;
-        switch (Level)
+        switch (Tier)
         {
             case 0:
                 {
@@ -150,7 +150,7 @@ public class MessageControl : MonoBehaviour
                 }
         }
         int RandomValue = UnityEngine.Random.Range(0, ArrayNum);
-        Message_txt.text = Fail_Message(Level, RandomValue);
+        Message_txt.text = Fail_Message(Tier, RandomValue);
     }
 
     public void SetWaitMessage()
