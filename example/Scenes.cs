@@ -47,7 +47,7 @@ public static class Scenes
         GameObject Play = AddButton("Play", null, 0, -1, Main_Control.PlayButtonClick);
         Main_Control.ButtonOut_Arr = new ButtonOut[] { Play.AddComponent<ButtonOut>() };
         Main_Control.CupIn_Arr = new CupInEffect[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < Main_Control.CupIn_Arr.Length; i++)
         {
             GameObject Cup = Make("Cup" + i, null, i * 2 - 2, -3);
             Cup.transform.localScale = Vector3.zero;
@@ -71,7 +71,7 @@ public static class Scenes
         Cup_Control.PosArr = new float[] { -2, 0, 2 };
         Cup_Control.CupMove_Data = new CupControl.CupMoveData[3];
         Cup_Control.Button_Arr = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < Cup_Control.CupMove_Data.Length; i++)
         {
             Cup_Control.CupMove_Data[i] = new CupControl.CupMoveData { CupObj = Make("Cup" + i, Cups, Cup_Control.PosArr[i], 1.37f) };
         }
@@ -89,7 +89,7 @@ public static class Scenes
         Level.GetComponent<Text>().text = "关卡1";
         HpControl Hp_Control = Make("HP", GameView, -2, 6).AddComponent<HpControl>();
         Hp_Control.HP_Arr = new GameObject[3];
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < Hp_Control.HP_Arr.Length; i++)
         {
             Hp_Control.HP_Arr[i] = Make("Heart" + i, Hp_Control.gameObject, i * 0.5f, 0);
             Hp_Control.HP_Arr[i].AddComponent<ButtonOut>();
